@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class AmmoReset : MonoBehaviour
+{
+	public AmmoSensor ammoSensor;
+
+	public AmmoReset()
+	{
+	}
+
+	public virtual void OnTriggerEnter(Collider hitInfo)
+	{
+		if (hitInfo.gameObject.tag == "Ammo")
+			ammoSensor.ammoAdded = false;
+	}
+
+	public virtual void Main() { }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+[System.Serializable]
+public class AmmoRotation : MonoBehaviour {
+
+	public float asteroidRotationSpeed;
+	
+	//applies rotation to the ammo objects
+	public virtual void Start () {
+		// A single push at spawn; spin then fades with angular drag.
+		rigidbody.AddRelativeTorque(0,asteroidRotationSpeed,5f);
+	}
+}

@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class AmmoSensor : MonoBehaviour
+{
+	public Distance distanceScript;
+	public AmmoSpawner ammoSpawner;
+	public bool addAmmo;
+	public bool ammoAdded;
+
+	public AmmoSensor()
+	{
+	}
+
+	public virtual void Update()
+	{
+		bool ac = true;
+		if (addAmmo == ac)
+		{
+			ammoSpawner.spawnAmmo = true;
+			ammoAdded = true;
+			addAmmo = false;
+		}
+	}
+
+	public virtual void Main() { }
+}

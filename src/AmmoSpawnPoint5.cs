@@ -1,0 +1,29 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class AmmoSpawnPoint5 : MonoBehaviour
+{
+	public GameObject[] ammo;
+	public AmmoSpawner ammoSpawner;
+
+	public AmmoSpawnPoint5()
+	{
+	}
+
+	public virtual void Update()
+	{
+		bool ac = true;
+		if (ammoSpawner.randomSpawnPoint == 5 && ammoSpawner.spawnAmmo == ac)
+			SpawnAmmo();
+	}
+
+	public virtual void SpawnAmmo()
+	{
+		int ac = UnityEngine.Random.Range(0, ammo.Length);
+		UnityEngine.Object.Instantiate(ammo[ac], this.transform.position, this.transform.rotation);
+		ammoSpawner.spawnAmmo = false;
+	}
+
+	public virtual void Main() { }
+}

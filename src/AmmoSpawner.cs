@@ -1,0 +1,37 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class AmmoSpawner : MonoBehaviour
+{
+	public int randomSpawnPoint;
+	public GameObject[] spawnPoint;
+	public bool spawnAmmo;
+	public AmmoSensor ammoSensor;
+
+	public AmmoSpawner()
+	{
+	}
+
+	public virtual void Start()
+	{
+		InvokeRepeating("RandomSpawn", 0, 25);
+	}
+
+	public virtual void Update()
+	{
+		bool ac = true;
+		if (spawnAmmo == ac)
+			RandomSpawn();
+	}
+
+	public virtual void RandomSpawn()
+	{
+		bool ac = true;
+		spawnAmmo = true;
+		if (spawnAmmo == ac)
+			randomSpawnPoint = UnityEngine.Random.Range(0, spawnPoint.Length);
+	}
+
+	public virtual void Main() { }
+}

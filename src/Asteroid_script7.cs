@@ -1,0 +1,30 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Sets a fixed drift along world z and a spin. The setting here drives x, not y.
+/// </summary>
+[Serializable]
+public class Asteroid_script7 : MonoBehaviour
+{
+	public float asteroidMoveSpeed = 0f;
+	public float asteroidRotationSpeed = 0f;
+	public virtual void Start()
+	{
+		rigidbody.velocity = new Vector3(0, 0, asteroidMoveSpeed);
+		rigidbody.AddRelativeTorque(asteroidRotationSpeed, 2, -5);
+	}
+
+	public virtual void OnTriggerEnter(Collider hitInfo)
+	{
+		// Leaving through the destroyer removes the asteroid with no explosion.
+		if (hitInfo.gameObject.tag == "AsteroidDestroyer")
+		{
+			Destroy(gameObject);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

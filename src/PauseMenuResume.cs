@@ -1,0 +1,60 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PauseMenuResume : MonoBehaviour {
+	
+	public GameObject clickedObject;
+	public GameObject hoverObject;
+
+    public bool hovering;
+    public bool clicking;
+    public bool clicked;
+
+    public void Start () {
+    	hoverObject.active = false;
+		clickedObject.active = false;
+	}
+
+    public void Update () {
+
+    	// A click counts only if pressed and released while hovered.
+    	if (clicking == true && hovering == true && Input.GetButtonUp ("Fire1")){
+			clicked = true;
+			clicking = false;
+			hovering = false;
+		}
+		
+    	// Shows hover image, swapping to the pressed image while Fire1 is held.
+    	if (hovering == true) {
+    		hoverObject.active = true;
+    	
+			if (Input.GetButton ("Fire1")) {
+				clicking = true;
+				clickedObject.active = true;
+				hoverObject.active = false;
+			}
+			if (Input.GetButtonUp ("Fire1")) {
+				clicking = false;
+				clickedObject.active = false;
+				hoverObject.active = true;
+			}
+		}
+
+		// Hides images once state is cleared.
+		if (!clicking)
+			clickedObject.active = false;
+		if (!hovering)
+			hoverObject.active = false;
+	}
+    
+    public void OnMouseEnter () {
+    	hovering = true;
+    }
+    
+    public void OnMouseExit () {
+    	// Leaving cancels a press in progress.
+    	if (clicking == true)
+    		clicking = false;
+    	hovering = false;
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Spawns an asteroid when the controller's pending request picks number 1.
+/// </summary>
+[Serializable]
+public class SpawnPoint1 : MonoBehaviour
+{
+	public GameObject[] asteroids;
+	public Asteroid_controller asteroidController;
+	public virtual void Start()
+	{
+		// An object tagged AsteroidController must exist before Start runs, or this lookup fails.
+		asteroidController = (Asteroid_controller)GameObject.FindWithTag("AsteroidController").GetComponent(typeof(Asteroid_controller));
+	}
+
+	public virtual void Update()
+	{
+		var expected = true;
+		if (asteroidController.randomAsteroid == 1 && asteroidController.spawnAsteroid == expected)
+		{
+			AddAsteroid();
+			// Integer Range leaves out the upper bound, so the new pick is from 0 to 6.
+			asteroidController.randomAsteroid = UnityEngine.Random.Range(0, 7);
+		}
+	}
+
+	public virtual void AddAsteroid()
+	{
+		int index = UnityEngine.Random.Range(0, asteroids.Length);
+		Instantiate(asteroids[index], transform.position, transform.rotation);
+		// Clearing the flag means only one spawn point answers each request.
+		asteroidController.spawnAsteroid = false;
+	}
+
+	public virtual void Main()
+	{
+	}
+}
