@@ -35,7 +35,7 @@ public class Health : MonoBehaviour {
 	}
 	
 	public void Start () {
-		GameObject.FindWithTag("Gun").GetComponent(typeof(Gun));
+		gunScript = (Gun)GameObject.FindWithTag("Gun").GetComponent(typeof(Gun));
 	}
 	
 	public void Update () {
