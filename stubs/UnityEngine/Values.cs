@@ -30,11 +30,12 @@ namespace UnityEngine
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 	}
 
+	/// <summary>
+	/// Nothing turns in the stand-in, so a rotation is only passed along.
+	/// </summary>
 	public struct Quaternion
 	{
-		public float x, y, z, w;
-
-		public static Quaternion identity => new Quaternion { w = 1 };
+		public static Quaternion identity => default;
 	}
 
 	public enum KeyCode
