@@ -30,7 +30,7 @@ public class AmmoSpawner : MonoBehaviour
 		bool ac = true;
 		spawnAmmo = true;
 		if (spawnAmmo == ac)
-			randomSpawnPoint = UnityEngine.Random.Range(0, spawnPoint.Length);
+			randomSpawnPoint = UnityEngine.Random.Range(1, spawnPoint.Length + 1);
 	}
 
 	public virtual void Main() { }

@@ -61,7 +61,7 @@ public class Asteroid_controller : MonoBehaviour
 		var expected = true;
 		if (spawnAsteroid == expected)
 		{
-			randomAsteroid = UnityEngine.Random.Range(0, spawnPoint.Length);
+			randomAsteroid = UnityEngine.Random.Range(1, spawnPoint.Length + 1);
 		}
 	}
 

@@ -25,6 +25,6 @@ public class FuelSpawner : MonoBehaviour {
 	public void RandomSpawn () {
 		spawnFuel = true;
 		if (spawnFuel == true)
-			randomSpawnPoint = Random.Range (0, spawnPoint.Length);
+			randomSpawnPoint = Random.Range (1, spawnPoint.Length + 1);
 	}
 }

@@ -21,8 +21,8 @@ public class SpawnPoint2 : MonoBehaviour
 		if (asteroidController.randomAsteroid == 2 && asteroidController.spawnAsteroid == expected)
 		{
 			AddAsteroid();
-			// Integer Range leaves out the upper bound, so the new pick is from 0 to 6.
-			asteroidController.randomAsteroid = UnityEngine.Random.Range(0, 7);
+			// Integer Range leaves out the upper bound, so the new pick is from 1 to 7.
+			asteroidController.randomAsteroid = UnityEngine.Random.Range(1, 8);
 		}
 	}
 

@@ -117,6 +117,7 @@ public class JobTests
 		var distance = Play.Script<Distance>("Distance");
 		var sensor2 = Play.Script<Asteroid_controller>("Asteroid_controller").otherAsteroidSensor;
 		var seen = Object.FindObjectsOfType(typeof(Rigidbody)).ToDictionary(b => ((Rigidbody)b).gameObject, b => 99f);
+		var points = new HashSet<float>();
 		while (distance.distance < 32) {
 			// The controller reads the distance in Update, before this frame's count.
 			var counted = distance.distance;
@@ -127,12 +128,14 @@ public class JobTests
 				if (!seen.ContainsKey(body.gameObject)) {
 					Assert.Contains(at.x, new float[] { -6, -4, -2, 0, 2, 4, 6 });
 					Assert.True(at.z > 58);
+					points.Add(at.x);
 				} else
 					Assert.True(at.z < seen[body.gameObject]);
 				Assert.True(at.z > -12);
 				seen[body.gameObject] = at.z;
 			}
 		}
+		Assert.Equal(7, points.Count);
 		Assert.True(seen.Count > 15);
 		Assert.True(seen.Count(s => s.Value < 0) > 5);
 	}

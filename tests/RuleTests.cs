@@ -98,6 +98,23 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void FuelAndAmmoSpawnersReachEveryPoint()
+	{
+		Play.Start("Game");
+		var fuel = Play.Script<FuelSpawner>("FuelSpawner");
+		var ammo = Play.Script<AmmoSpawner>("AmmoSpawner");
+		for (int pick = 0; pick < 40; pick++) {
+			// What the spawners' InvokeRepeating calls, without waiting 15 and 25 s for it.
+			fuel.RandomSpawn();
+			ammo.RandomSpawn();
+			Engine.Frame();
+		}
+		var spawned = Object.FindObjectsOfType(typeof(Rigidbody)).Select(b => ((Rigidbody)b).gameObject)
+			.Where(o => o.tag == "Fuel" || o.tag == "Ammo").Select(o => o.tag + " " + o.transform.position.x).Distinct();
+		Assert.Equal(new[] { "Ammo -1", "Ammo -3", "Ammo -5", "Ammo 1", "Ammo 3", "Ammo 5", "Fuel -4", "Fuel 0", "Fuel 4" }, spawned.OrderBy(s => s, System.StringComparer.Ordinal));
+	}
+
+	[Fact]
 	public void HighScoreComparisons()
 	{
 		Play.Start("MainMenu");
