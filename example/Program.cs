@@ -72,8 +72,20 @@ public static class Commands
 			screen.Append("image: " + image.name + "\n");
 		foreach (Rigidbody body in UnityEngine.Object.FindObjectsOfType(typeof(Rigidbody))) {
 			var at = body.transform.position;
-			screen.Append(string.Format(CultureInfo.InvariantCulture, "object {0} {1} {2:0.##} {3:0.##} {4:0.##}\n", body.name, body.gameObject.tag, at.x, at.y, at.z));
+			screen.Append("object " + body.name + " " + body.gameObject.tag + " " + Number(at.x) + " " + Number(at.y) + " " + Number(at.z) + "\n");
+		}
+		foreach (AudioSource sound in UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)))
+			if (sound.isPlaying)
+				screen.Append("sound: " + sound.name + "\n");
+		foreach (Renderer renderer in UnityEngine.Object.FindObjectsOfType(typeof(Renderer))) {
+			var offset = renderer.material.mainTextureOffset;
+			screen.Append("texture " + renderer.name + ": " + Number(offset.x) + " " + Number(offset.y) + "\n");
 		}
 		return screen.Append("volume: " + AudioListener.volume.ToString(CultureInfo.InvariantCulture) + "\n").ToString();
 	}
+
+	/// <summary>
+	/// Two decimals at most; a number that rounds to zero is 0, not -0.
+	/// </summary>
+	static string Number(float value) => (Math.Round(value, 2) + 0).ToString("0.##", CultureInfo.InvariantCulture);
 }

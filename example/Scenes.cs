@@ -156,7 +156,10 @@ public static class Scenes
 		var inGameGUI = gun.inGameGUIScript = gui.AddComponent<InGameGUI>();
 		inGameGUI.pauseScreen = Image("PauseScreen").gameObject;
 		inGameGUI.menuLight = menuLight;
-		inGameGUI.thrusterSound = Add<AudioSource>("ThrusterSound").gameObject;
+		var thruster = Add<AudioSource>("ThrusterSound");
+		// Plays from the start, as play-on-awake would.
+		thruster.Play();
+		inGameGUI.thrusterSound = thruster.gameObject;
 		inGameGUI.playerHealth = health;
 		var pause = Make("PauseButtonCheck").AddComponent<PauseButtonCheck>();
 		pause.pauseScreen = inGameGUI.pauseScreen;
@@ -250,15 +253,15 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// A button with its hover, clicked and hover-sound objects, set by field name as the inspector
+	/// A button with its hover and clicked texts and its hover sound, set by field name as the inspector
 	/// does, since the button scripts share no type.
 	/// </summary>
 	static T Button<T>(GameObject page) where T : MonoBehaviour, new()
 	{
 		var name = typeof(T).Name;
 		var button = Add<T>(name, page);
-		Set(button, "hoverObject", Make(name + "Hover", button.gameObject));
-		Set(button, "clickedObject", Make(name + "Clicked", button.gameObject));
+		Set(button, "hoverObject", Text3D(name + "Hover", name, button.gameObject).gameObject);
+		Set(button, "clickedObject", Text3D(name + "Clicked", name, button.gameObject).gameObject);
 		Set(button, "hoverSound", Add<AudioSource>(name + "Sound", button.gameObject).gameObject);
 		return button;
 	}
