@@ -7,11 +7,12 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		Vector3 spin;
 
+		/// <summary>
+		/// Nothing turns in the stand-in, so the torque is dropped.
+		/// </summary>
 		public void AddRelativeTorque(float x, float y, float z)
 		{
-			spin += new Vector3(x, y, z);
 		}
 	}
 
