@@ -11,6 +11,7 @@ public static class Program
 	{
 		Scenes.Register();
 		Engine.LoadLevel("MainMenu");
+		Engine.Frame();
 		string line;
 		while ((line = Console.ReadLine()) != null)
 			Console.Write(Commands.Run(line));

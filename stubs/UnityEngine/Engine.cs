@@ -97,6 +97,8 @@ namespace UnityEngine
 		{
 			Time.deltaTime = frameLength * Time.timeScale;
 			now += Time.deltaTime;
+			if (pendingLevel != null)
+				LoadLevel(pendingLevel);
 			foreach (var script in Scripts())
 				if (!script.started && Runs(script)) {
 					script.started = true;
@@ -116,8 +118,6 @@ namespace UnityEngine
 			Sweep();
 			Input.pressed.Clear();
 			Input.released.Clear();
-			if (pendingLevel != null)
-				LoadLevel(pendingLevel);
 		}
 
 		internal static void StartRoutine(MonoBehaviour owner, IEnumerator routine)
