@@ -45,7 +45,7 @@ namespace UnityEngine
 		public static string loadedLevelName { get; internal set; }
 
 		/// <summary>
-		/// The level is built at the end of the frame.
+		/// The level is built at the start of the next frame.
 		/// </summary>
 		public static void LoadLevel(string name)
 		{
