@@ -19,6 +19,11 @@ public class Mute : MonoBehaviour {
 		soundMode = "On";
 	}
 
+	public virtual void Start () {
+		// The saved mode wins, so the menu agrees with the game.
+		soundMode = PlayerPrefs.GetString("muteMode", "On");
+	}
+
 	/// <summary>
 	/// The press must start while hovering, but the release counts anywhere, since leaving does not
 	/// clear clicking.

@@ -64,6 +64,12 @@ public class JobTests
 		AudioListener.volume = 1;
 		Play.Click("PlayButton");
 		Assert.EndsWith("volume: 0\n", Play.Show());
+		// Back in the menu, Mute shows and keeps the saved mode.
+		Play.Do("press escape", "wait 0.05", "release escape");
+		Play.Click("PauseMenuQuit");
+		Play.Click("OptionsButton");
+		Assert.Equal("text Off: Off", Play.Lines("text"));
+		Assert.Equal(0, AudioListener.volume);
 	}
 
 	[Fact]

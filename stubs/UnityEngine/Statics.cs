@@ -61,7 +61,7 @@ namespace UnityEngine
 		static Dictionary<string, object> values = new Dictionary<string, object>();
 
 		public static int GetInt(string key) => values.TryGetValue(key, out var value) && value is int number ? number : 0;
-		public static string GetString(string key) => values.TryGetValue(key, out var value) && value is string text ? text : "";
+		public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out var value) && value is string text ? text : defaultValue;
 		public static void SetInt(string key, int value) => values[key] = value;
 		public static void SetString(string key, string value) => values[key] = value;
 		public static void DeleteAll() => values.Clear();
