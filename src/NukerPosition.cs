@@ -10,7 +10,7 @@ public class NukerPosition : MonoBehaviour {
 	}
 	
 	public void Update () {
-		// Scaling by deltaTime makes this a very slow drift that also varies with frame rate.
-		rigidbody.velocity = new Vector3(0, 2, 0) * Time.deltaTime;
+		// A steady upward drift of 2 units a second.
+		rigidbody.velocity = new Vector3(0, 2, 0);
 	}
 }
