@@ -15,8 +15,7 @@ public class AmmoSensor : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool ac = true;
-		if (addAmmo == ac)
+		if (addAmmo == true)
 		{
 			ammoSpawner.spawnAmmo = true;
 			ammoAdded = true;

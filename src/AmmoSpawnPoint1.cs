@@ -13,8 +13,7 @@ public class AmmoSpawnPoint1 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool ac = true;
-		if (ammoSpawner.randomSpawnPoint == 1 && ammoSpawner.spawnAmmo == ac)
+		if (ammoSpawner.randomSpawnPoint == 1 && ammoSpawner.spawnAmmo == true)
 			SpawnAmmo();
 	}
 

@@ -13,8 +13,7 @@ public class AmmoSpawnPoint2 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool ac = true;
-		if (ammoSpawner.randomSpawnPoint == 2 && ammoSpawner.spawnAmmo == ac)
+		if (ammoSpawner.randomSpawnPoint == 2 && ammoSpawner.spawnAmmo == true)
 			SpawnAmmo();
 	}
 

@@ -13,8 +13,7 @@ public class AmmoSpawnPoint3 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool ac = true;
-		if (ammoSpawner.randomSpawnPoint == 3 && ammoSpawner.spawnAmmo == ac)
+		if (ammoSpawner.randomSpawnPoint == 3 && ammoSpawner.spawnAmmo == true)
 			SpawnAmmo();
 	}
 

@@ -13,8 +13,7 @@ public class AmmoSpawnPoint4 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool ac = true;
-		if (ammoSpawner.randomSpawnPoint == 4 && ammoSpawner.spawnAmmo == ac)
+		if (ammoSpawner.randomSpawnPoint == 4 && ammoSpawner.spawnAmmo == true)
 			SpawnAmmo();
 	}
 

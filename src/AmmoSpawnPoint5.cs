@@ -13,8 +13,7 @@ public class AmmoSpawnPoint5 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool ac = true;
-		if (ammoSpawner.randomSpawnPoint == 5 && ammoSpawner.spawnAmmo == ac)
+		if (ammoSpawner.randomSpawnPoint == 5 && ammoSpawner.spawnAmmo == true)
 			SpawnAmmo();
 	}
 

@@ -13,8 +13,7 @@ public class AmmoSpawnPoint6 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool ac = true;
-		if (ammoSpawner.randomSpawnPoint == 6 && ammoSpawner.spawnAmmo == ac)
+		if (ammoSpawner.randomSpawnPoint == 6 && ammoSpawner.spawnAmmo == true)
 			SpawnAmmo();
 	}
 

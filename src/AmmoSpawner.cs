@@ -20,16 +20,14 @@ public class AmmoSpawner : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool ac = true;
-		if (spawnAmmo == ac)
+		if (spawnAmmo == true)
 			RandomSpawn();
 	}
 
 	public virtual void RandomSpawn()
 	{
-		bool ac = true;
 		spawnAmmo = true;
-		if (spawnAmmo == ac)
+		if (spawnAmmo == true)
 			randomSpawnPoint = UnityEngine.Random.Range(1, spawnPoint.Length + 1);
 	}
 

@@ -17,10 +17,9 @@ public class Asteroid_controller : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var expected = true;
 		// While a request is pending, a new index is drawn every frame until a spawn point matches
 		// it and clears the flag.
-		if (spawnAsteroid == expected)
+		if (spawnAsteroid == true)
 		{
 			RandomSpawn();
 		}
@@ -58,8 +57,7 @@ public class Asteroid_controller : MonoBehaviour
 
 	public virtual void RandomSpawn()
 	{
-		var expected = true;
-		if (spawnAsteroid == expected)
+		if (spawnAsteroid == true)
 		{
 			randomAsteroid = UnityEngine.Random.Range(1, spawnPoint.Length + 1);
 		}

@@ -13,10 +13,9 @@ public class Asteroid_sensor : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var expected = true;
 		// The request goes to the controller one frame after contact, so several asteroids
 		// entering in the same frame make only one request.
-		if (newAsteroid == expected)
+		if (newAsteroid == true)
 		{
 			asteroidController.spawnAsteroid = true;
 			newAsteroid = false;

@@ -27,8 +27,7 @@ public class BackButtonClickCheck : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var expected = true;
-		if (backButtonOptions.clicked == expected)
+		if (backButtonOptions.clicked == true)
 		{
 			backButtonOptions.clicked = false;
 			// Options and credits turn off whichever camera is currently Camera.main, then return
@@ -36,13 +35,13 @@ public class BackButtonClickCheck : MonoBehaviour
 			Camera.main.gameObject.active = false;
 			mainCamera.active = true;
 		}
-		if (backButtonCredits.clicked == expected)
+		if (backButtonCredits.clicked == true)
 		{
 			backButtonCredits.clicked = false;
 			Camera.main.gameObject.active = false;
 			mainCamera.active = true;
 		}
-		if (backButtonInstructions.clicked == expected)
+		if (backButtonInstructions.clicked == true)
 		{
 			backButtonInstructions.clicked = false;
 			// Instructions goes back to options, and the asteroid, fuel and ammo pages go back to
@@ -50,19 +49,19 @@ public class BackButtonClickCheck : MonoBehaviour
 			instructionsCamera.active = false;
 			optionsCamera.active = true;
 		}
-		if (backButtonAsteroids.clicked == expected)
+		if (backButtonAsteroids.clicked == true)
 		{
 			backButtonAsteroids.clicked = false;
 			asteroidCamera.active = false;
 			instructionsCamera.active = true;
 		}
-		if (backButtonFuel.clicked == expected)
+		if (backButtonFuel.clicked == true)
 		{
 			backButtonFuel.clicked = false;
 			fuelCamera.active = false;
 			instructionsCamera.active = true;
 		}
-		if (backButtonAmmo.clicked == expected)
+		if (backButtonAmmo.clicked == true)
 		{
 			backButtonAmmo.clicked = false;
 			ammoCamera.active = false;

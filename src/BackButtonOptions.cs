@@ -18,16 +18,15 @@ public class BackButtonOptions : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var expected = true;
 		// A release counts as a click only if the press started over the button. Clearing hovering
 		// hides both visuals until the mouse comes back in.
-		if (clicking == expected && hovering == expected && Input.GetButtonUp("Fire1"))
+		if (clicking == true && hovering == true && Input.GetButtonUp("Fire1"))
 		{
 			clicked = true;
 			clicking = false;
 			hovering = false;
 		}
-		if (hovering == expected)
+		if (hovering == true)
 		{
 			hoverObject.active = true;
 			if (Input.GetButton("Fire1"))
@@ -62,9 +61,8 @@ public class BackButtonOptions : MonoBehaviour
 
 	public virtual void OnMouseExit()
 	{
-		var expected = true;
 		// Leaving the button cancels the press, so a release elsewhere is not a click.
-		if (clicking == expected)
+		if (clicking == true)
 		{
 			clicking = false;
 		}

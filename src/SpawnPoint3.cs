@@ -17,8 +17,7 @@ public class SpawnPoint3 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var expected = true;
-		if (asteroidController.randomAsteroid == 3 && asteroidController.spawnAsteroid == expected)
+		if (asteroidController.randomAsteroid == 3 && asteroidController.spawnAsteroid == true)
 		{
 			AddAsteroid();
 			// Integer Range leaves out the upper bound, so the new pick is from 1 to 7.
