@@ -15,8 +15,8 @@ public class AmmoMover : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.rigidbody.velocity = new Vector3(0, 0, (float)this.ammoMoveSpeed);
-		this.rigidbody.AddRelativeTorque(0, (float)this.ammoRotationSpeed, 6);
+		this.rigidbody.velocity = new Vector3(0, 0, this.ammoMoveSpeed);
+		this.rigidbody.AddRelativeTorque(0, this.ammoRotationSpeed, 6);
 	}
 
 	public virtual void OnTriggerEnter(Collider hitInfo)
@@ -35,15 +35,15 @@ public class AmmoMover : MonoBehaviour
 
 	public virtual void Explode()
 	{
-		int ac = UnityEngine.Random.Range(0, explosion.Length);
-		UnityEngine.Object.Instantiate(explosion[ac], this.transform.position, this.transform.rotation);
+		int index = UnityEngine.Random.Range(0, explosion.Length);
+		UnityEngine.Object.Instantiate(explosion[index], this.transform.position, this.transform.rotation);
 		UnityEngine.Object.Destroy(this.gameObject);
 	}
 
 	public virtual void AmmoExplode()
 	{
-		int ac = UnityEngine.Random.Range(0, ammoExplosion.Length);
-		UnityEngine.Object.Instantiate(ammoExplosion[ac], this.transform.position, this.transform.rotation);
+		int index = UnityEngine.Random.Range(0, ammoExplosion.Length);
+		UnityEngine.Object.Instantiate(ammoExplosion[index], this.transform.position, this.transform.rotation);
 		UnityEngine.Object.Destroy(this.gameObject);
 	}
 

@@ -19,8 +19,8 @@ public class AmmoSpawnPoint1 : MonoBehaviour
 
 	public virtual void SpawnAmmo()
 	{
-		int ac = UnityEngine.Random.Range(0, ammo.Length);
-		UnityEngine.Object.Instantiate(ammo[ac], this.transform.position, this.transform.rotation);
+		int index = UnityEngine.Random.Range(0, ammo.Length);
+		UnityEngine.Object.Instantiate(ammo[index], this.transform.position, this.transform.rotation);
 		ammoSpawner.spawnAmmo = false;
 	}
 
