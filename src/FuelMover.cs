@@ -37,8 +37,8 @@ public class FuelMover : MonoBehaviour {
 			// The chosen nuker effect is spawned after Nuke() has queued this can's destruction;
 			// Destroy only takes effect at the end of the frame, so transform is still readable
 			// here.
-			var expIndex = Random.Range (0,nuker.Length);
-			Instantiate(nuker[expIndex], transform.position, transform.rotation);
+			var nukerIndex = Random.Range (0,nuker.Length);
+			Instantiate(nuker[nukerIndex], transform.position, transform.rotation);
 		}
 		
 	}

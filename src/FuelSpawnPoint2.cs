@@ -19,8 +19,8 @@ public class FuelSpawnPoint2 : MonoBehaviour {
 	/// same round.
 	/// </summary>
 	public void SpawnFuel () {
-		var asteroidIndex = Random.Range (0, fuelCan.Length);
-		Instantiate (fuelCan[asteroidIndex], transform.position, transform.rotation);
+		var fuelCanIndex = Random.Range (0, fuelCan.Length);
+		Instantiate (fuelCan[fuelCanIndex], transform.position, transform.rotation);
 		fuelSpawnerScript.spawnFuel = false;
 	}
 }
