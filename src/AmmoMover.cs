@@ -9,10 +9,6 @@ public class AmmoMover : MonoBehaviour
 	public float ammoMoveSpeed;
 	public float ammoRotationSpeed;
 
-	public AmmoMover()
-	{
-	}
-
 	public virtual void Start()
 	{
 		this.rigidbody.velocity = new Vector3(0, 0, this.ammoMoveSpeed);

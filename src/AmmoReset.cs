@@ -6,10 +6,6 @@ public class AmmoReset : MonoBehaviour
 {
 	public AmmoSensor ammoSensor;
 
-	public AmmoReset()
-	{
-	}
-
 	public virtual void OnTriggerEnter(Collider hitInfo)
 	{
 		if (hitInfo.gameObject.tag == "Ammo")

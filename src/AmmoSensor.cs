@@ -9,10 +9,6 @@ public class AmmoSensor : MonoBehaviour
 	public bool addAmmo;
 	public bool ammoAdded;
 
-	public AmmoSensor()
-	{
-	}
-
 	public virtual void Update()
 	{
 		if (addAmmo == true)

@@ -7,10 +7,6 @@ public class AmmoSpawnPoint1 : MonoBehaviour
 	public GameObject[] ammo;
 	public AmmoSpawner ammoSpawner;
 
-	public AmmoSpawnPoint1()
-	{
-	}
-
 	public virtual void Update()
 	{
 		if (ammoSpawner.randomSpawnPoint == 1 && ammoSpawner.spawnAmmo == true)

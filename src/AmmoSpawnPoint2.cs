@@ -7,10 +7,6 @@ public class AmmoSpawnPoint2 : MonoBehaviour
 	public GameObject[] ammo;
 	public AmmoSpawner ammoSpawner;
 
-	public AmmoSpawnPoint2()
-	{
-	}
-
 	public virtual void Update()
 	{
 		if (ammoSpawner.randomSpawnPoint == 2 && ammoSpawner.spawnAmmo == true)

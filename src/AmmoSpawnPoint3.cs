@@ -7,10 +7,6 @@ public class AmmoSpawnPoint3 : MonoBehaviour
 	public GameObject[] ammo;
 	public AmmoSpawner ammoSpawner;
 
-	public AmmoSpawnPoint3()
-	{
-	}
-
 	public virtual void Update()
 	{
 		if (ammoSpawner.randomSpawnPoint == 3 && ammoSpawner.spawnAmmo == true)

@@ -7,10 +7,6 @@ public class AmmoSpawnPoint4 : MonoBehaviour
 	public GameObject[] ammo;
 	public AmmoSpawner ammoSpawner;
 
-	public AmmoSpawnPoint4()
-	{
-	}
-
 	public virtual void Update()
 	{
 		if (ammoSpawner.randomSpawnPoint == 4 && ammoSpawner.spawnAmmo == true)

@@ -7,10 +7,6 @@ public class AmmoSpawnPoint5 : MonoBehaviour
 	public GameObject[] ammo;
 	public AmmoSpawner ammoSpawner;
 
-	public AmmoSpawnPoint5()
-	{
-	}
-
 	public virtual void Update()
 	{
 		if (ammoSpawner.randomSpawnPoint == 5 && ammoSpawner.spawnAmmo == true)

@@ -7,10 +7,6 @@ public class AmmoSpawnPoint6 : MonoBehaviour
 	public GameObject[] ammo;
 	public AmmoSpawner ammoSpawner;
 
-	public AmmoSpawnPoint6()
-	{
-	}
-
 	public virtual void Update()
 	{
 		if (ammoSpawner.randomSpawnPoint == 6 && ammoSpawner.spawnAmmo == true)

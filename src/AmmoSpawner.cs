@@ -9,10 +9,6 @@ public class AmmoSpawner : MonoBehaviour
 	public bool spawnAmmo;
 	public AmmoSensor ammoSensor;
 
-	public AmmoSpawner()
-	{
-	}
-
 	public virtual void Start()
 	{
 		InvokeRepeating("RandomSpawn", 0, 25);

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class ExplosionSensorRemover : MonoBehaviour
 {
-	public ExplosionSensorRemover()
-	{
-	}
-
 	/// <summary>
 	/// Gives a short-lived explosion sensor half a second in the scene, then removes its whole
 	/// object.

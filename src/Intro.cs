@@ -9,10 +9,6 @@ public class Intro : MonoBehaviour
 	/// </summary>
 	public TextMesh inComingAsteroids;
 
-	public Intro()
-	{
-	}
-
 	public virtual void Start()
 	{
 		StartCoroutine_Auto(Warning());

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class ParticleRemover : MonoBehaviour
 {
-	public ParticleRemover()
-	{
-	}
-
 	public virtual System.Collections.IEnumerator Start()
 	{
 		yield return new WaitForSeconds(0.75f);
