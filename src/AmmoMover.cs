@@ -42,6 +42,4 @@ public class AmmoMover : MonoBehaviour
 		UnityEngine.Object.Instantiate(ammoExplosion[index], this.transform.position, this.transform.rotation);
 		UnityEngine.Object.Destroy(this.gameObject);
 	}
-
-	public virtual void Main() { }
 }

@@ -11,6 +11,4 @@ public class AmmoReset : MonoBehaviour
 		if (hitInfo.gameObject.tag == "Ammo")
 			ammoSensor.ammoAdded = false;
 	}
-
-	public virtual void Main() { }
 }

@@ -18,6 +18,4 @@ public class AmmoSensor : MonoBehaviour
 			addAmmo = false;
 		}
 	}
-
-	public virtual void Main() { }
 }

@@ -19,6 +19,4 @@ public class AmmoSpawnPoint5 : MonoBehaviour
 		UnityEngine.Object.Instantiate(ammo[index], this.transform.position, this.transform.rotation);
 		ammoSpawner.spawnAmmo = false;
 	}
-
-	public virtual void Main() { }
 }

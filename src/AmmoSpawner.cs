@@ -26,6 +26,4 @@ public class AmmoSpawner : MonoBehaviour
 		if (spawnAmmo == true)
 			randomSpawnPoint = UnityEngine.Random.Range(1, spawnPoint.Length + 1);
 	}
-
-	public virtual void Main() { }
 }

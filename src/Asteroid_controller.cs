@@ -62,8 +62,4 @@ public class Asteroid_controller : MonoBehaviour
 			randomAsteroid = UnityEngine.Random.Range(1, spawnPoint.Length + 1);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -23,8 +23,4 @@ public class Asteroid_script7 : MonoBehaviour
 			Destroy(gameObject);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -38,8 +38,4 @@ public class Asteroid_sensor : MonoBehaviour
 			newAsteroid = true;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -68,8 +68,4 @@ public class BackButtonAmmo : MonoBehaviour
 		}
 		hovering = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -68,8 +68,4 @@ public class BackButtonAsteroids : MonoBehaviour
 		}
 		hovering = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

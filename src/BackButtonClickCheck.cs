@@ -68,8 +68,4 @@ public class BackButtonClickCheck : MonoBehaviour
 			instructionsCamera.active = true;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

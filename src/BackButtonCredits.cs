@@ -68,8 +68,4 @@ public class BackButtonCredits : MonoBehaviour
 		}
 		hovering = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

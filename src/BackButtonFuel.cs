@@ -68,8 +68,4 @@ public class BackButtonFuel : MonoBehaviour
 		}
 		hovering = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

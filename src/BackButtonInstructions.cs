@@ -68,8 +68,4 @@ public class BackButtonInstructions : MonoBehaviour
 		}
 		hovering = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

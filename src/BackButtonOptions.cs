@@ -68,8 +68,4 @@ public class BackButtonOptions : MonoBehaviour
 		}
 		hovering = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -13,6 +13,4 @@ public class ExplosionSensorRemover : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		UnityEngine.Object.Destroy(this.gameObject);
 	}
-
-	public virtual void Main() { }
 }

@@ -32,6 +32,4 @@ public class Intro : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		inComingAsteroids.active = false;
 	}
-
-	public virtual void Main() { }
 }

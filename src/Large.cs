@@ -47,8 +47,4 @@ public class Large : MonoBehaviour
 		Instantiate(explosion[index], transform.position, transform.rotation);
 		Destroy(gameObject);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

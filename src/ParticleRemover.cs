@@ -9,6 +9,4 @@ public class ParticleRemover : MonoBehaviour
 		yield return new WaitForSeconds(0.75f);
 		UnityEngine.Object.Destroy(this.gameObject);
 	}
-
-	public virtual void Main() { }
 }

@@ -55,8 +55,4 @@ public class Small : MonoBehaviour
 		Instantiate(explosion[index], transform.position, transform.rotation);
 		Destroy(gameObject);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

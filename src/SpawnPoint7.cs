@@ -32,8 +32,4 @@ public class SpawnPoint7 : MonoBehaviour
 		// Clearing the flag means only one spawn point answers each request.
 		asteroidController.spawnAsteroid = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }
