@@ -74,7 +74,7 @@ public class Health : MonoBehaviour {
 			nukedGUI.active = true;
 			menuLight.active = true;
 			dead = true;
-			// The nuke death also removes the ship, which ends this Update.
+			// The nuke death also removes the ship, at the end of the frame.
 			Destroy(gameObject);
 		}
 			
